@@ -1,0 +1,248 @@
+using System;
+using System.Text;
+using System.Net;
+using System.Text.RegularExpressions;
+using System.Collections;
+using System.Windows.Forms;
+
+namespace novelcollection
+{
+    /// <summary>
+    /// Collects chapter links from an index page and pulls the main text out of a chapter page.
+    /// </summary>
+    class HtmlTools
+    {
+        /// <summary>
+        /// Each entry is a string[n,2] of (url, link text) sharing one directory; it is never
+        /// cleared here, so repeated getlink calls add to it.
+        /// </summary>
+        public ArrayList linkArrays = new ArrayList();
+
+        public void getlink(String htmlcode, String mlurl)
+        {
+            String BaseUrl = "";
+            Regex rxBase = new Regex(@"http://.+?(?=/)");//截取主域名
+            Match mhost = rxBase.Match(mlurl);
+            if (mhost.Success)
+            {
+                BaseUrl = mhost.Value;
+            }
+            else
+            {
+                BaseUrl = mlurl;
+            }
+            int indexe = mlurl.LastIndexOf('/');
+            String newMUrl = mlurl.Substring(0, indexe + 1);
+            Regex r;
+            MatchCollection m;
+            String ComRegex;
+            ComRegex = @"<a [^<>]*?href *=[^<>]+>.*?</a\s*?>";
+            r = new Regex(ComRegex, RegexOptions.IgnoreCase);
+            m = r.Matches(htmlcode);
+            int i, n;
+            ArrayList stringList = new ArrayList();
+
+            for (i = 0; i < m.Count; i++)
+            {
+                // Matches a double-quoted, single-quoted or unquoted href; the unquoted form ends
+                // at a space, '|' or '>'.
+                Regex R1 = new Regex(@"(href\s*=\s*[" + '"' + "][^" + '"' + "']+[" + '"' + "])|(href\\s*=\\s*['][^\"']+['])|(href\\s*=[^\"']+?[ |>])", RegexOptions.IgnoreCase);//获取url
+                Match M1 = R1.Match(m[i].ToString());
+                if (M1.Success)
+                {
+                    String[] strs = new String[2];
+                    Regex R2 = new Regex("\"|'");
+                    if (R2.IsMatch(M1.ToString()))
+                    {
+                        strs = M1.ToString().Split(new char[] { '"', '\'' });
+                        // Splitting on quotes leaves the url between them at index 1.
+                        strs[0] = strs[1];
+                    }
+                    else
+                    {
+                        n = M1.ToString().IndexOf('=');
+                        // Drops the terminator, so "href=a.html>" gives "a.html".
+                        strs[0] = M1.ToString().Substring(n + 1, M1.ToString().Length - n - 1 - 1);
+                    }
+                    Regex R3 = new Regex(@"http://", RegexOptions.IgnoreCase);
+                    if (R3.IsMatch(strs[0]))
+                    {
+                    }
+                    else
+                    {
+                        // Root-relative links join the host; other relative links join the index
+                        // directory.
+                        if (strs[0][0] == '/')
+                        {
+                            strs[0] = BaseUrl + strs[0];
+                        }
+                        else
+                        {
+                            strs[0] = newMUrl + strs[0];
+                        }
+                    }
+                    Regex R5 = new Regex(@"javascript:", RegexOptions.IgnoreCase);
+                    Match M2 = R5.Match(m[i].ToString());
+                    bool flag = true;
+                    foreach (var v in stringList)
+                    {
+                        string[] strArray = (string[])v;
+
+                        // Skips duplicates of kept links and urls ending in '#' or '/'.
+                        if (strs[0] == strArray[0] || strs[0][strs[0].Length - 1] == '#' || strs[0][strs[0].Length - 1] == '/')
+                        {
+                            flag = false;
+                        }
+                    }
+                    if (!M2.Success && flag)
+                    {
+                        Regex R4 = new Regex(@"<[^<>]*?>", RegexOptions.IgnoreCase);
+                        String temp;
+                        temp = R4.Replace(m[i].ToString(), "");
+                        temp = temp.Replace("\uE5E5", @" ");
+                        temp = temp.Replace("　", @" ");
+                        temp = temp.Replace(@"&nbsp;", @" ");
+                        Regex R6 = new Regex("\\s{2,}");
+                        temp = R6.Replace(temp, @" ");
+                        strs[1] = temp.Trim();
+                        // Links whose text is either of these labels are left out.
+                        if (strs[1] != @"点击阅读" && strs[1] != @"开始阅读")
+                            stringList.Add(strs);
+                    }
+
+                }
+            }
+            fenlei(stringList);
+            stringList.Clear();
+            // Sorts groups largest first; Length counts both columns, so it is twice the link
+            // count.
+            for (int a = 1; a < linkArrays.Count; a++)
+            {
+                for (int b = 1; b < linkArrays.Count; b++)
+                {
+                    string[,] linka1 = linkArrays[b - 1] as string[,];
+                    string[,] linka2 = linkArrays[b] as string[,];
+                    int x = linka1.Length;
+                    int y = linka2.Length;
+
+                    if (y > x)
+                    {
+                        linkArrays.Reverse(b - 1, 2);
+                    }
+                }
+            }
+
+
+        }
+
+        /// <summary>
+        /// Empties links: the first link's directory forms one group in page order, and the rest
+        /// recurse, one level per group.
+        /// </summary>
+        public void fenlei(ArrayList links)
+        {
+            if (links.Count > 0)
+            {
+                ArrayList As = new ArrayList();
+                ArrayList Bs = new ArrayList();
+                As.Add(links[0]);
+                links.RemoveAt(0);
+                string[] tests = As[0] as string[];
+                int num = tests[0].LastIndexOf('/');
+                string url = tests[0].Substring(0, num + 1);
+                while (links.Count > 0)
+                {
+                    tests = links[0] as string[];
+                    // Same prefix and same last-slash position means the same directory, not a
+                    // subdirectory.
+                    if (tests[0].StartsWith(url) && tests[0].LastIndexOf('/') == num)
+                    {
+                        As.Add(links[0]);
+                        links.RemoveAt(0);
+                    }
+                    else
+                    {
+                        Bs.Add(links[0]);
+                        links.RemoveAt(0);
+                    }
+                }
+
+                string[,] tests2 = new string[As.Count, 2];
+                int i = 0;
+                foreach (string[] tests1 in As)
+                {
+                    tests2[i, 0] = tests1[0];
+                    tests2[i, 1] = tests1[1];
+                    i++;
+                }
+
+                linkArrays.Add(tests2);
+                As.Clear();
+                fenlei(Bs);
+            }
+        }
+
+        public string contentget(string htmlcode)
+        {
+
+            string backstr = "寻找本章节正文内容失败！！！";
+            // [^\f] lets the body span several lines.
+            Regex rx1 = new Regex(@"(?<=<body[^<>]*?>)[^\f]*?(?=</body>)", RegexOptions.IgnoreCase);
+            Match mbody = rx1.Match(htmlcode);
+            if (mbody.Success)
+            {
+                backstr = "";
+                Regex rx4 = new Regex(@"<script[^<>]*?>[^\f]*?</script>", RegexOptions.IgnoreCase);
+                String temp = rx4.Replace(mbody.Value, "");
+                Regex rx3 = new Regex(@"<div[^<>]*?>|</div>|<td[^<>]*?>|</td>", RegexOptions.IgnoreCase);
+                // The div or td segment with the most visible characters is taken as the chapter
+                // text; on a tie the earlier one wins.
+                String[] tempstr = rx3.Split(temp);
+                int i, N = 0;
+                int backi = 0;
+                for (i = 0; i < tempstr.Length; i++)
+                {
+                    Regex rx2 = new Regex(@"(<[^<>]+?>)|(\s+)");
+                    String strhz = rx2.Replace(tempstr[i], "");
+                    if (strhz.Length > N)
+                    {
+                        N = strhz.Length;
+                        backi = i;
+                    }
+                }
+                // All whitespace is removed, so line breaks come only from br and p tags.
+                Regex rx21 = new Regex(@"(\s+)|(&nbsp;)");
+                backstr = rx21.Replace(tempstr[backi], "");
+
+                Regex rx22 = new Regex(@"<br[^<>]*?>|<p[^<>]*?>|<br[^<>]*?/>", RegexOptions.IgnoreCase);
+                backstr = rx22.Replace(backstr, "\r\n&nbsp;&nbsp;");
+                Regex rx5 = new Regex(@"<[^<>]+?>");
+                backstr = rx5.Replace(backstr, "");
+                backstr = backstr.Trim();
+                backstr = backstr.Replace(@"&nbsp;", @"　");
+                backstr = backstr.Replace(@"&lt;", @"　");
+                backstr = backstr.Replace(@"&gt;", @"　");
+            }
+            return backstr;
+        }
+
+        public string getHtml(string url, string charSet)
+        {
+            WebClient wc = new WebClient();
+            wc.Credentials = CredentialCache.DefaultCredentials;
+            //网页响应解析乱码，调取网页信息转换成charSet格式的问题。
+            byte[] pageData = wc.DownloadData(url);
+            // Decodes once with the system code page just to read the meta charset.
+            string pageHtml = Encoding.Default.GetString(pageData);
+
+            Match charSetMatch = Regex.Match(pageHtml, "<meta([^<]*)charset=([^<]*)\"", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+            string c = charSetMatch.Groups[2].Value;
+            // A passed charSet overrides the page's own; GetEncoding throws on an unknown name.
+            if (charSet == null || charSet == "") charSet = c;
+            // Re-decodes only when the encoding differs from the one already used.
+            if (charSet != null && charSet != "" && !Encoding.GetEncoding(charSet).Equals(Encoding.Default))
+                pageHtml = Encoding.GetEncoding(charSet).GetString(pageData);
+            return pageHtml;
+        }
+    }
+}
