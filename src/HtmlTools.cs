@@ -83,13 +83,13 @@ namespace novelcollection
                     }
                     Regex R5 = new Regex(@"javascript:", RegexOptions.IgnoreCase);
                     Match M2 = R5.Match(m[i].ToString());
-                    bool flag = true;
+                    // Skips urls ending in '#' or '/' and duplicates of kept links.
+                    bool flag = strs[0][strs[0].Length - 1] != '#' && strs[0][strs[0].Length - 1] != '/';
                     foreach (var v in stringList)
                     {
                         string[] strArray = (string[])v;
 
-                        // Skips duplicates of kept links and urls ending in '#' or '/'.
-                        if (strs[0] == strArray[0] || strs[0][strs[0].Length - 1] == '#' || strs[0][strs[0].Length - 1] == '/')
+                        if (strs[0] == strArray[0])
                         {
                             flag = false;
                         }
