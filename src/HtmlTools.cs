@@ -21,7 +21,7 @@ namespace novelcollection
         public void getlink(String htmlcode, String mlurl)
         {
             String BaseUrl = "";
-            Regex rxBase = new Regex(@"http://.+?(?=/)");//截取主域名
+            Regex rxBase = new Regex(@"https?://.+?(?=/)");//截取主域名
             Match mhost = rxBase.Match(mlurl);
             if (mhost.Success)
             {
@@ -64,7 +64,7 @@ namespace novelcollection
                         // Drops the terminator, so "href=a.html>" gives "a.html".
                         strs[0] = M1.ToString().Substring(n + 1, M1.ToString().Length - n - 1 - 1);
                     }
-                    Regex R3 = new Regex(@"http://", RegexOptions.IgnoreCase);
+                    Regex R3 = new Regex(@"https?://", RegexOptions.IgnoreCase);
                     if (R3.IsMatch(strs[0]))
                     {
                     }
@@ -228,14 +228,17 @@ namespace novelcollection
 
         public string getHtml(string url, string charSet)
         {
-            WebClient wc = new WebClient();
-            wc.Credentials = CredentialCache.DefaultCredentials;
-            //网页响应解析乱码，调取网页信息转换成charSet格式的问题。
-            byte[] pageData = wc.DownloadData(url);
+            byte[] pageData;
+            using (WebClient wc = new WebClient())
+            {
+                wc.Credentials = CredentialCache.DefaultCredentials;
+                //网页响应解析乱码，调取网页信息转换成charSet格式的问题。
+                pageData = wc.DownloadData(url);
+            }
             // Decodes once with the system code page just to read the meta charset.
             string pageHtml = Encoding.Default.GetString(pageData);
 
-            Match charSetMatch = Regex.Match(pageHtml, "<meta([^<]*)charset=([^<]*)\"", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+            Match charSetMatch = Regex.Match(pageHtml, "<meta([^<]*)charset=\"?([^<\"]*)\"", RegexOptions.IgnoreCase | RegexOptions.Multiline);
             string c = charSetMatch.Groups[2].Value;
             // A passed charSet overrides the page's own; GetEncoding throws on an unknown name.
             if (charSet == null || charSet == "") charSet = c;
