@@ -143,42 +143,42 @@ namespace novelcollection
         {
             if (links.Count > 0)
             {
-                ArrayList As = new ArrayList();
-                ArrayList Bs = new ArrayList();
-                As.Add(links[0]);
+                ArrayList sameDir = new ArrayList();
+                ArrayList rest = new ArrayList();
+                sameDir.Add(links[0]);
                 links.RemoveAt(0);
-                string[] tests = As[0] as string[];
-                int num = tests[0].LastIndexOf('/');
-                string url = tests[0].Substring(0, num + 1);
+                string[] link = sameDir[0] as string[];
+                int lastSlash = link[0].LastIndexOf('/');
+                string dir = link[0].Substring(0, lastSlash + 1);
                 while (links.Count > 0)
                 {
-                    tests = links[0] as string[];
+                    link = links[0] as string[];
                     // Same prefix and same last-slash position means the same directory, not a
                     // subdirectory.
-                    if (tests[0].StartsWith(url) && tests[0].LastIndexOf('/') == num)
+                    if (link[0].StartsWith(dir) && link[0].LastIndexOf('/') == lastSlash)
                     {
-                        As.Add(links[0]);
+                        sameDir.Add(links[0]);
                         links.RemoveAt(0);
                     }
                     else
                     {
-                        Bs.Add(links[0]);
+                        rest.Add(links[0]);
                         links.RemoveAt(0);
                     }
                 }
 
-                string[,] tests2 = new string[As.Count, 2];
+                string[,] group = new string[sameDir.Count, 2];
                 int i = 0;
-                foreach (string[] tests1 in As)
+                foreach (string[] entry in sameDir)
                 {
-                    tests2[i, 0] = tests1[0];
-                    tests2[i, 1] = tests1[1];
+                    group[i, 0] = entry[0];
+                    group[i, 1] = entry[1];
                     i++;
                 }
 
-                linkArrays.Add(tests2);
-                As.Clear();
-                fenlei(Bs);
+                linkArrays.Add(group);
+                sameDir.Clear();
+                fenlei(rest);
             }
         }
 
