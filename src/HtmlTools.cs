@@ -31,89 +31,79 @@ namespace novelcollection
             {
                 BaseUrl = mlurl;
             }
-            int indexe = mlurl.LastIndexOf('/');
-            String newMUrl = mlurl.Substring(0, indexe + 1);
-            Regex r;
-            MatchCollection m;
-            String ComRegex;
-            ComRegex = @"<a [^<>]*?href *=[^<>]+>.*?</a\s*?>";
-            r = new Regex(ComRegex, RegexOptions.IgnoreCase);
-            m = r.Matches(htmlcode);
-            int i, n;
-            ArrayList stringList = new ArrayList();
+            int lastSlash = mlurl.LastIndexOf('/');
+            String indexDir = mlurl.Substring(0, lastSlash + 1);
+            Regex rxAnchor = new Regex(@"<a [^<>]*?href *=[^<>]+>.*?</a\s*?>", RegexOptions.IgnoreCase);
+            MatchCollection anchors = rxAnchor.Matches(htmlcode);
+            int i, eq;
+            ArrayList links = new ArrayList();
 
-            for (i = 0; i < m.Count; i++)
+            for (i = 0; i < anchors.Count; i++)
             {
                 // Matches a double-quoted, single-quoted or unquoted href; the unquoted form ends
                 // at a space, '|' or '>'.
-                Regex R1 = new Regex(@"(href\s*=\s*[" + '"' + "][^" + '"' + "']+[" + '"' + "])|(href\\s*=\\s*['][^\"']+['])|(href\\s*=[^\"']+?[ |>])", RegexOptions.IgnoreCase);//获取url
-                Match M1 = R1.Match(m[i].ToString());
-                if (M1.Success)
+                Regex rxHref = new Regex(@"(href\s*=\s*[" + '"' + "][^" + '"' + "']+[" + '"' + "])|(href\\s*=\\s*['][^\"']+['])|(href\\s*=[^\"']+?[ |>])", RegexOptions.IgnoreCase);//获取url
+                Match mhref = rxHref.Match(anchors[i].ToString());
+                if (mhref.Success)
                 {
-                    String[] strs = new String[2];
-                    Regex R2 = new Regex("\"|'");
-                    if (R2.IsMatch(M1.ToString()))
+                    String[] link = new String[2];
+                    Regex rxQuote = new Regex("\"|'");
+                    if (rxQuote.IsMatch(mhref.ToString()))
                     {
-                        strs = M1.ToString().Split(new char[] { '"', '\'' });
+                        link = mhref.ToString().Split(new char[] { '"', '\'' });
                         // Splitting on quotes leaves the url between them at index 1.
-                        strs[0] = strs[1];
+                        link[0] = link[1];
                     }
                     else
                     {
-                        n = M1.ToString().IndexOf('=');
+                        eq = mhref.ToString().IndexOf('=');
                         // Drops the terminator, so "href=a.html>" gives "a.html".
-                        strs[0] = M1.ToString().Substring(n + 1, M1.ToString().Length - n - 1 - 1);
+                        link[0] = mhref.ToString().Substring(eq + 1, mhref.ToString().Length - eq - 1 - 1);
                     }
-                    Regex R3 = new Regex(@"https?://", RegexOptions.IgnoreCase);
-                    if (R3.IsMatch(strs[0]))
-                    {
-                    }
-                    else
+                    Regex rxAbsolute = new Regex(@"https?://", RegexOptions.IgnoreCase);
+                    if (!rxAbsolute.IsMatch(link[0]))
                     {
                         // Root-relative links join the host; other relative links join the index
                         // directory.
-                        if (strs[0][0] == '/')
+                        if (link[0][0] == '/')
                         {
-                            strs[0] = BaseUrl + strs[0];
+                            link[0] = BaseUrl + link[0];
                         }
                         else
                         {
-                            strs[0] = newMUrl + strs[0];
+                            link[0] = indexDir + link[0];
                         }
                     }
-                    Regex R5 = new Regex(@"javascript:", RegexOptions.IgnoreCase);
-                    Match M2 = R5.Match(m[i].ToString());
+                    Regex rxJavascript = new Regex(@"javascript:", RegexOptions.IgnoreCase);
+                    Match mjavascript = rxJavascript.Match(anchors[i].ToString());
                     // Skips urls ending in '#' or '/' and duplicates of kept links.
-                    bool flag = strs[0][strs[0].Length - 1] != '#' && strs[0][strs[0].Length - 1] != '/';
-                    foreach (var v in stringList)
+                    bool keep = link[0][link[0].Length - 1] != '#' && link[0][link[0].Length - 1] != '/';
+                    foreach (string[] kept in links)
                     {
-                        string[] strArray = (string[])v;
-
-                        if (strs[0] == strArray[0])
+                        if (link[0] == kept[0])
                         {
-                            flag = false;
+                            keep = false;
                         }
                     }
-                    if (!M2.Success && flag)
+                    if (!mjavascript.Success && keep)
                     {
-                        Regex R4 = new Regex(@"<[^<>]*?>", RegexOptions.IgnoreCase);
-                        String temp;
-                        temp = R4.Replace(m[i].ToString(), "");
-                        temp = temp.Replace("\uE5E5", @" ");
-                        temp = temp.Replace("　", @" ");
-                        temp = temp.Replace(@"&nbsp;", @" ");
-                        Regex R6 = new Regex("\\s{2,}");
-                        temp = R6.Replace(temp, @" ");
-                        strs[1] = temp.Trim();
+                        Regex rxTag = new Regex(@"<[^<>]*?>", RegexOptions.IgnoreCase);
+                        String text = rxTag.Replace(anchors[i].ToString(), "");
+                        text = text.Replace("\uE5E5", @" ");
+                        text = text.Replace("　", @" ");
+                        text = text.Replace(@"&nbsp;", @" ");
+                        Regex rxSpaces = new Regex("\\s{2,}");
+                        text = rxSpaces.Replace(text, @" ");
+                        link[1] = text.Trim();
                         // Links whose text is either of these labels are left out.
-                        if (strs[1] != @"点击阅读" && strs[1] != @"开始阅读")
-                            stringList.Add(strs);
+                        if (link[1] != @"点击阅读" && link[1] != @"开始阅读")
+                            links.Add(link);
                     }
 
                 }
             }
-            fenlei(stringList);
-            stringList.Clear();
+            fenlei(links);
+            links.Clear();
             // Sorts groups largest first; Length counts both columns, so it is twice the link
             // count.
             for (int a = 1; a < linkArrays.Count; a++)
@@ -122,10 +112,7 @@ namespace novelcollection
                 {
                     string[,] linka1 = linkArrays[b - 1] as string[,];
                     string[,] linka2 = linkArrays[b] as string[,];
-                    int x = linka1.Length;
-                    int y = linka2.Length;
-
-                    if (y > x)
+                    if (linka2.Length > linka1.Length)
                     {
                         linkArrays.Reverse(b - 1, 2);
                     }
