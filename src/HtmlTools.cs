@@ -172,45 +172,44 @@ namespace novelcollection
         public string contentget(string htmlcode)
         {
 
-            string backstr = "寻找本章节正文内容失败！！！";
+            string content = "寻找本章节正文内容失败！！！";
             // [^\f] lets the body span several lines.
-            Regex rx1 = new Regex(@"(?<=<body[^<>]*?>)[^\f]*?(?=</body>)", RegexOptions.IgnoreCase);
-            Match mbody = rx1.Match(htmlcode);
+            Regex rxBody = new Regex(@"(?<=<body[^<>]*?>)[^\f]*?(?=</body>)", RegexOptions.IgnoreCase);
+            Match mbody = rxBody.Match(htmlcode);
             if (mbody.Success)
             {
-                backstr = "";
-                Regex rx4 = new Regex(@"<script[^<>]*?>[^\f]*?</script>", RegexOptions.IgnoreCase);
-                String temp = rx4.Replace(mbody.Value, "");
-                Regex rx3 = new Regex(@"<div[^<>]*?>|</div>|<td[^<>]*?>|</td>", RegexOptions.IgnoreCase);
+                Regex rxScript = new Regex(@"<script[^<>]*?>[^\f]*?</script>", RegexOptions.IgnoreCase);
+                String body = rxScript.Replace(mbody.Value, "");
+                Regex rxBlock = new Regex(@"<div[^<>]*?>|</div>|<td[^<>]*?>|</td>", RegexOptions.IgnoreCase);
                 // The div or td segment with the most visible characters is taken as the chapter
                 // text; on a tie the earlier one wins.
-                String[] tempstr = rx3.Split(temp);
-                int i, N = 0;
-                int backi = 0;
-                for (i = 0; i < tempstr.Length; i++)
+                String[] segments = rxBlock.Split(body);
+                int i, maxLength = 0;
+                int longest = 0;
+                for (i = 0; i < segments.Length; i++)
                 {
-                    Regex rx2 = new Regex(@"(<[^<>]+?>)|(\s+)");
-                    String strhz = rx2.Replace(tempstr[i], "");
-                    if (strhz.Length > N)
+                    Regex rxTagOrSpace = new Regex(@"(<[^<>]+?>)|(\s+)");
+                    String visible = rxTagOrSpace.Replace(segments[i], "");
+                    if (visible.Length > maxLength)
                     {
-                        N = strhz.Length;
-                        backi = i;
+                        maxLength = visible.Length;
+                        longest = i;
                     }
                 }
                 // All whitespace is removed, so line breaks come only from br and p tags.
-                Regex rx21 = new Regex(@"(\s+)|(&nbsp;)");
-                backstr = rx21.Replace(tempstr[backi], "");
+                Regex rxSpace = new Regex(@"(\s+)|(&nbsp;)");
+                content = rxSpace.Replace(segments[longest], "");
 
-                Regex rx22 = new Regex(@"<br[^<>]*?>|<p[^<>]*?>|<br[^<>]*?/>", RegexOptions.IgnoreCase);
-                backstr = rx22.Replace(backstr, "\r\n&nbsp;&nbsp;");
-                Regex rx5 = new Regex(@"<[^<>]+?>");
-                backstr = rx5.Replace(backstr, "");
-                backstr = backstr.Trim();
-                backstr = backstr.Replace(@"&nbsp;", @"　");
-                backstr = backstr.Replace(@"&lt;", @"　");
-                backstr = backstr.Replace(@"&gt;", @"　");
+                Regex rxBreak = new Regex(@"<br[^<>]*?>|<p[^<>]*?>|<br[^<>]*?/>", RegexOptions.IgnoreCase);
+                content = rxBreak.Replace(content, "\r\n&nbsp;&nbsp;");
+                Regex rxTag = new Regex(@"<[^<>]+?>");
+                content = rxTag.Replace(content, "");
+                content = content.Trim();
+                content = content.Replace(@"&nbsp;", @"　");
+                content = content.Replace(@"&lt;", @"　");
+                content = content.Replace(@"&gt;", @"　");
             }
-            return backstr;
+            return content;
         }
 
         public string getHtml(string url, string charSet)
@@ -226,9 +225,8 @@ namespace novelcollection
             string pageHtml = Encoding.Default.GetString(pageData);
 
             Match charSetMatch = Regex.Match(pageHtml, "<meta([^<]*)charset=\"?([^<\"]*)\"", RegexOptions.IgnoreCase | RegexOptions.Multiline);
-            string c = charSetMatch.Groups[2].Value;
             // A passed charSet overrides the page's own; GetEncoding throws on an unknown name.
-            if (charSet == null || charSet == "") charSet = c;
+            if (charSet == null || charSet == "") charSet = charSetMatch.Groups[2].Value;
             // Re-decodes only when the encoding differs from the one already used.
             if (charSet != null && charSet != "" && !Encoding.GetEncoding(charSet).Equals(Encoding.Default))
                 pageHtml = Encoding.GetEncoding(charSet).GetString(pageData);
