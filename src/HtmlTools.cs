@@ -3,7 +3,6 @@ using System.Text;
 using System.Net;
 using System.Text.RegularExpressions;
 using System.Collections;
-using System.Windows.Forms;
 
 namespace novelcollection
 {
